@@ -1,0 +1,20 @@
+namespace multiple_meter
+{
+    /// <summary>
+    /// AMC_MAH 设置界面.
+    /// </summary>
+    public class AMC_MAH : Meter_interface
+    {
+        public AMC_MAH(int Meter_style, int Com_style) : base(Meter_style, Com_style)
+        {
+            Text = "AMC_MAH";
+            Set_link(Parity_AMC, null, null);
+            Buffers = Buffers_of("buffer_MAH_");
+        }
+
+        protected override bool Open_port(string portName, int baudRate, int parity, int stopBits, int dataBits)
+        {
+            return _Thread_auto.Mb_open_AMC(portName, baudRate, parity);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+// Stand-in for SunnyUI, which is not served here. The files only import the namespace.
+namespace SunnyUI
+{
+}

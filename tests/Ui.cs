@@ -1,0 +1,59 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace multiple_meter.Tests
+{
+    /// <summary>
+    /// Drives the windows as a user would: shows them, clicks, and lets their timers run.
+    /// </summary>
+    static class Ui
+    {
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Runs the message loop until the condition holds or the time is up.
+        /// </summary>
+        public static bool Wait(Func<bool> condition, int ms = 8000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (condition()) return true;
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        /// <summary>
+        /// Picks a product line and a model in the selection window and clicks one of its debug
+        /// buttons; gives back the window that opened.
+        /// </summary>
+        public static Form Open(Login_interface login, int line, string model, string button = "buttonX6")
+        {
+            Find<ComboBox>(login, "comboBox2").SelectedIndex = line;
+            Find<ComboBox>(login, "comboBox1").SelectedItem = model;
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            Find<Button>(login, button).PerformClick();
+            Application.DoEvents();
+            return Application.OpenForms.Cast<Form>().Except(before).SingleOrDefault();
+        }
+
+        public static object Field(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+    }
+}
