@@ -188,7 +188,7 @@ namespace multiple_meter
                     return;
                 }
                 _TcpData.addr = address;
-                _TcpData.read_failed = 0;
+                _TcpData.read_failed = 1;
                 Start_polling("Statue:" + text);
                 return;
             }
@@ -198,8 +198,9 @@ namespace multiple_meter
                 return;
             }
             _Thread_auto.addr = address;
-            // A stale count of 6 or more would make the first tick stop polling at once.
-            _Thread_auto.read_failed = 0;
+            // Back to its starting value: nothing reads as normal before the first reply, and a
+            // stale count of 6 or more does not stop the new link at the first tick.
+            _Thread_auto.read_failed = 1;
             Opened(address);
             Start_polling("Statue:Open success");
         }

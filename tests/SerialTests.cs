@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Xunit;
 
@@ -40,6 +41,37 @@ namespace multiple_meter.Tests
                 Assert.Equal("Statue:normal", Status(form));
                 form.Close();
             }
+        }
+
+        /// <summary>
+        /// A reply with a bad CRC and no reply at all are each a failed read: the status counts
+        /// them, stops at 6 with "Read Failed", and the grid keeps no value.
+        /// </summary>
+        [Theory]
+        [InlineData("crc")]
+        [InlineData("mute")]
+        public void Failed_reads_are_counted_then_stop(string fault)
+        {
+            using (var meter = new Meter("0 1\n", fault))
+            {
+                var form = Open_window(0, "APM800", meter.Link);
+                var seen = new HashSet<string>();
+                Assert.True(Ui.Wait(() => seen.Add(Status(form)) && Status(form) == "Statue:Read Failed", 30000), string.Join(",", seen));
+                Assert.Contains(seen, text => text.StartsWith("Statue:Read exception! Time: "));
+                Assert.Null(Cell(form, 0));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void Reads_on_a_closed_port_fail()
+        {
+            var thread_auto = new Thread_auto(1);
+            thread_auto.read_failed = 0;
+            thread_auto.IsSingleSet = false;
+            Assert.True(Ui.Wait(() => thread_auto.read_failed >= 6, 5000));
+            Assert.Equal(0, thread_auto.buffer_tran[0]);
+            thread_auto.IsSingleSet = true;
         }
     }
 }
