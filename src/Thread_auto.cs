@@ -53,7 +53,7 @@ namespace multiple_meter
         public bool SignLoop = false;//AMC100-FAK循环读取时的触发位
 
         public bool read_CT = false;
-        private bool _readalltime = false;
+        private bool _readalltime = true;
         public int sel = 1;
         public int DJSF1352_Sel = 12;
         public int ARTM_Pn_Sel = 0;
@@ -127,7 +127,7 @@ namespace multiple_meter
         public ushort[] buffer_ADL3000_DODI3 = new ushort[1];
         public ushort[] buffer_ADL3000_DODI4 = new ushort[3];
         public ushort[] buffer_ADL3000_DODI5 = new ushort[3];
-        public ushort[] buffer_ADL3000_time_table = new ushort[30];
+        public ushort[] buffer_ADL3000_time_table = new ushort[32];
         public ushort[] buffer_ADL3000_time_table2 = new ushort[18];
         public ushort[] buffer_ADL3000_time_table3 = new ushort[42];
         public ushort[] buffer_ADL3000_communication1 = new ushort[1];
@@ -2720,7 +2720,7 @@ namespace multiple_meter
 
                                     case 41:
                                         for (int j = 0; j < nbrnum; j++) buffer_ADW_ELE_ADD_7[j] = RBuffer[j];
-                                        sel = 41; break;
+                                        sel = 42; break;
                                     case 42:
                                         for (int j = 0; j < nbrnum; j++) buffer_ADW_ELE_ADD_8[j] = RBuffer[j];
                                         sel = 43; break;
@@ -5103,7 +5103,7 @@ namespace multiple_meter
                 try
                 {
                     byte deviceAddr = addr;
-                    if (!_issingleSet)
+                    if (!_isSingleSet)
                     {
                         int nbrnum = 0;
                         ushort registerAddr = 0;

@@ -41,6 +41,27 @@ namespace multiple_meter.Tests
             ready.WaitOne(10000);
         }
 
+        /// <summary>
+        /// Sets a register of the meter, as a 06 request over its RTU-over-TCP port.
+        /// </summary>
+        public void Set(int address, int value)
+        {
+            using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", Rtu_port))
+            {
+                byte[] frame = { 1, 6, (byte)(address >> 8), (byte)address, (byte)(value >> 8), (byte)value, 0, 0 };
+                ushort crc = 0xFFFF;
+                for (int i = 0; i < 6; i++)
+                {
+                    crc ^= frame[i];
+                    for (int j = 0; j < 8; j++) crc = (ushort)((crc & 1) != 0 ? (crc >> 1) ^ 0xA001 : crc >> 1);
+                }
+                frame[6] = (byte)crc;
+                frame[7] = (byte)(crc >> 8);
+                client.GetStream().Write(frame, 0, 8);
+                client.GetStream().Read(frame, 0, 8);
+            }
+        }
+
         private static int Free_port()
         {
             var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);

@@ -55,5 +55,37 @@ namespace multiple_meter.Tests
             }
             throw new MissingFieldException(name);
         }
+
+        /// <summary>
+        /// Opens a model window's serial link to the path as a user types it, and clicks Open.
+        /// </summary>
+        public static Form Open_window(int line, string model, string port)
+        {
+            var login = new Login_interface();
+            login.Show();
+            var form = Open(login, line, model);
+            login.Hide();
+            Find<ComboBox>(form, "comboBox_port").Text = port;
+            Find<Button>(form, "buttonX_open").PerformClick();
+            return form;
+        }
+
+        public static string Cell(Form form, int row)
+        {
+            return (string)Find<DataGridView>(form, "dataGridViewX1").Rows[row].Cells[0].Value;
+        }
+
+        /// <summary>
+        /// The values shown in the row of the named buffer.
+        /// </summary>
+        public static string Cell(Form form, string buffer)
+        {
+            return (string)Find<DataGridView>(form, "dataGridViewX1").Rows.Cast<DataGridViewRow>().Single(r => (string)r.HeaderCell.Value == buffer).Cells[0].Value;
+        }
+
+        public static string Status(Form form)
+        {
+            return Find<StatusStrip>(form, "statusStrip1").Items[0].Text;
+        }
     }
 }
