@@ -31,6 +31,8 @@ namespace multiple_meter.Tests
             {
                 var form = Ui.Open_window(7, "ACR10R", meter.Link);
                 Assert.True(Ui.Wait(() => Ui.Cell(form, "buffer_ACR_Thread_1")?.StartsWith("7 ") == true), Ui.Status(form));
+                // The status shows b, the time the loop last read buffer_ACR_Thread_1.
+                Assert.True(Ui.Wait(() => Ui.Status(form).Length > "Statue:normal ".Length), Ui.Status(form));
                 form.Close();
             }
         }

@@ -87,5 +87,39 @@ namespace multiple_meter.Tests
         {
             return Find<StatusStrip>(form, "statusStrip1").Items[0].Text;
         }
+
+        /// <summary>
+        /// Runs the action, closes the message box it shows, and gives back that box's text.
+        /// </summary>
+        public static string Message(Action action)
+        {
+            string text = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().Except(before).FirstOrDefault();
+                if (box == null) return;
+                // Mono's message box draws its text; it keeps it in this field.
+                text = (string)Field(box, "msgbox_text");
+                box.Close();
+            };
+            timer.Start();
+            action();
+            timer.Dispose();
+            return text;
+        }
+
+        /// <summary>
+        /// Picks a command, types its input, clicks Send and waits for its outcome in the status.
+        /// </summary>
+        public static string Command(Form form, string command, string input)
+        {
+            Find<ComboBox>(form, "comboBox_command").SelectedItem = command;
+            Find<TextBox>(form, "textBox_input").Text = input;
+            Find<Button>(form, "buttonX_send").PerformClick();
+            Wait(() => Status(form).StartsWith("Statue:" + command + " "), 20000);
+            return Status(form);
+        }
     }
 }
