@@ -367,7 +367,9 @@ namespace multiple_meter
                 {
                     if (Link_open) Set_single(false);
                     buttonX_send.Enabled = true;
-                    Show_status("Statue:" + name + (success ? " success " : " failed ") + Command_text, success ? Color.Green : Color.Red);
+                    // The command's outcome has a label of its own, beside the polling status.
+                    toolStripStatusLabel2.ForeColor = success ? Color.Green : Color.Red;
+                    toolStripStatusLabel2.Text = name + (success ? " success " : " failed ") + Command_text;
                 }));
             });
             ThreadCommand.IsBackground = true;

@@ -43,7 +43,7 @@ namespace multiple_meter.Tests
             using (var meter = new Meter("73 1200\n74 2\n75 3\n"))
             {
                 var form = Ui.Open_window(1, "ADL10", meter.Link);
-                Assert.Equal("Statue:Read pulse constant success ", Ui.Command(form, "Read pulse constant", ""));
+                Assert.Equal("Read pulse constant success ", Ui.Command(form, "Read pulse constant", ""));
                 Assert.True(Ui.Wait(() => Ui.Cell(form, "buffer_ADL10_form") == "1200 2 3"), Ui.Status(form));
                 form.Close();
             }
@@ -55,7 +55,7 @@ namespace multiple_meter.Tests
             using (var meter = new Meter("73 1200\n", "mute"))
             {
                 var form = Ui.Open_window(1, "ADL10", meter.Link);
-                Assert.Equal("Statue:Read pulse constant failed ", Ui.Command(form, "Read pulse constant", ""));
+                Assert.Equal("Read pulse constant failed ", Ui.Command(form, "Read pulse constant", ""));
                 form.Close();
             }
         }
@@ -66,12 +66,12 @@ namespace multiple_meter.Tests
             using (var meter = new Meter(""))
             {
                 var form = Ui.Open_window(0, "APM800", meter.Link);
-                Assert.Equal("Statue:Write registers success ", Ui.Command(form, "Write registers", "100 5 0x10"));
-                Assert.Equal("Statue:Read registers success 5 16 0", Ui.Command(form, "Read registers", "100 3"));
+                Assert.Equal("Write registers success ", Ui.Command(form, "Write registers", "100 5 0x10"));
+                Assert.Equal("Read registers success 5 16 0", Ui.Command(form, "Read registers", "100 3"));
                 // In a float format the value goes out as two words, high word first here.
                 Ui.Find<ComboBox>(form, "comboBox_format").SelectedItem = "Float (high word first)";
-                Assert.Equal("Statue:Write registers success ", Ui.Command(form, "Write registers", "100 1.5"));
-                Assert.Equal("Statue:Read registers success 16320 0", Ui.Command(form, "Read registers", "100 2"));
+                Assert.Equal("Write registers success ", Ui.Command(form, "Write registers", "100 1.5"));
+                Assert.Equal("Read registers success 16320 0", Ui.Command(form, "Read registers", "100 2"));
                 form.Close();
             }
         }
@@ -85,8 +85,8 @@ namespace multiple_meter.Tests
             using (var meter = new Meter(""))
             {
                 var form = Ui.Open_window(0, "APM800", meter.Link);
-                Assert.Equal("Statue:" + command + " success ", Ui.Command(form, command, frame));
-                Assert.Equal("Statue:Read registers success 7", Ui.Command(form, "Read registers", "100 1"));
+                Assert.Equal("" + command + " success ", Ui.Command(form, command, frame));
+                Assert.Equal("Read registers success 7", Ui.Command(form, "Read registers", "100 1"));
                 form.Close();
             }
         }
@@ -97,9 +97,9 @@ namespace multiple_meter.Tests
             using (var meter = new Meter("0x11 5\n"))
             {
                 var form = Ui.Open_window(2, "AMC16_DETT", meter.Link);
-                Assert.Equal("Statue:Read relay output success 5", Ui.Command(form, "Read relay output", ""));
-                Assert.Equal("Statue:Calibrate success ", Ui.Command(form, "Calibrate", "3"));
-                Assert.Equal("Statue:Calibrate 2 success ", Ui.Command(form, "Calibrate 2", "4"));
+                Assert.Equal("Read relay output success 5", Ui.Command(form, "Read relay output", ""));
+                Assert.Equal("Calibrate success ", Ui.Command(form, "Calibrate", "3"));
+                Assert.Equal("Calibrate 2 success ", Ui.Command(form, "Calibrate 2", "4"));
                 lock (meter.Requests)
                 {
                     Assert.Contains(meter.Requests, r => r.StartsWith("request 01 bb 55 03"));

@@ -118,8 +118,10 @@ namespace multiple_meter.Tests
             Find<ComboBox>(form, "comboBox_command").SelectedItem = command;
             Find<TextBox>(form, "textBox_input").Text = input;
             Find<Button>(form, "buttonX_send").PerformClick();
-            Wait(() => Status(form).StartsWith("Statue:" + command + " "), 20000);
-            return Status(form);
+            var label = Find<StatusStrip>(form, "statusStrip1").Items[1];
+            label.Text = "";
+            Wait(() => label.Text.StartsWith(command + " "), 20000);
+            return label.Text;
         }
     }
 }
