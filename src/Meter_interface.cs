@@ -159,7 +159,8 @@ namespace multiple_meter
                 labelX_baud.Text = "TCP port";
                 comboBox_port.Items.Clear();
                 comboBox_port.Text = "127.0.0.1";
-                comboBox_baud.DropDownStyle = ComboBoxStyle.Simple;
+                comboBox_baud.Items.Clear();
+                comboBox_baud.DropDownStyle = ComboBoxStyle.DropDown;
                 comboBox_baud.Text = "502";
                 Set_link(null, null, null);
                 buttonX_open.Text = "Link";
