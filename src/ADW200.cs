@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Threading;
 
 namespace multiple_meter
 {
@@ -24,6 +26,17 @@ namespace multiple_meter
             Add_page("Electric parameters", () => Start_sub_loop(_Thread_auto.RunReceive_ADW2xx_Electric_parameters));
             Add_page("Harmonic parameter", () => Start_sub_loop(_Thread_auto.RunReceive_ADW2xx_Harmonic_parameter));
             Add_page("Multiple rate", () => Start_sub_loop(_Thread_auto.RunReceive_ADW2xx_Multiple_rate));
+            Add_command("Demand", input =>
+            {
+                if (portname == null) throw new InvalidOperationException("Open the port first.");
+                // Demand reopens the port from the statics and reads on its own thread, so this
+                // window ends its reading first and lets a running sub-loop see Sign_ADW_Read go
+                // false.
+                Close_link();
+                Thread.Sleep(400);
+                new Demand(_Thread_auto).Show();
+                return null;
+            });
         }
 
         protected override bool Open_port(string portName, int baudRate, int parity, int stopBits, int dataBits)

@@ -124,17 +124,17 @@ namespace multiple_meter
                 // (row 0), L2 AliceBlue (row 7), L3 White (row 14) and L4 AliceBlue (row 21).
                 if (i % 2 == 0)
                 {
-                    for (int j = 0; j < 5; j++) dataGridViewX1.Rows[i].Cells[j].Style.BackColor = Color.White;
+                    for (int j = 0; j < 6; j++) dataGridViewX1.Rows[i].Cells[j].Style.BackColor = Color.White;
                 }
                 else
                 {
-                    for (int j = 0; j < 5; j++) dataGridViewX1.Rows[i].Cells[j].Style.BackColor = Color.AliceBlue;
+                    for (int j = 0; j < 6; j++) dataGridViewX1.Rows[i].Cells[j].Style.BackColor = Color.AliceBlue;
 
                 }
             }
 
             //禁用每列的排序
-            for (int i = 0; i < 5; i++) dataGridViewX1.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
+            for (int i = 0; i < 6; i++) dataGridViewX1.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
 
 
         }

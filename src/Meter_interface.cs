@@ -349,11 +349,13 @@ namespace multiple_meter
             {
                 work = Commands[name](textBox_input.Text.Trim());
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                MessageBox.Show("The input of \"" + name + "\" cannot be read: " + textBox_input.Text);
+                MessageBox.Show("\"" + name + "\" cannot run with the input \"" + textBox_input.Text + "\": " + ex.Message);
                 return;
             }
+            // A command that opens a window has done its work on the UI thread.
+            if (work == null) return;
             buttonX_send.Enabled = false;
             Command_text = "";
             Set_single(true);

@@ -120,7 +120,7 @@ namespace multiple_meter.Tests
                 Ui.Find<ComboBox>(form, "comboBox_command").SelectedItem = "Write registers";
                 Ui.Find<TextBox>(form, "textBox_input").Text = "100 five";
                 string message = Ui.Message(() => Ui.Find<Button>(form, "buttonX_send").PerformClick());
-                Assert.Contains("cannot be read", message);
+                Assert.Contains("cannot run with the input", message);
                 Ui.Wait(() => false, 1000);
                 Assert.Equal(sent, meter.Requests.Count);
                 form.Close();
