@@ -1,3 +1,5 @@
+using multiple_meter.Message_Style;
+
 namespace multiple_meter
 {
     /// <summary>
@@ -9,6 +11,12 @@ namespace multiple_meter
         {
             Text = "ADL200";
             Buffers = new[] { "buffer_ADL_basic", "buffer_ADL_tran_bklight", "buffer_ADL_123_month", "buffer_ADL_meter_and_statue", "buffer_ADL_Active", "buffer_ADL_TimeTable", "buffer_ADL_Reactive", "buffer_ADL_TimeTable2" };
+            Add_template(() =>
+            {
+                var message = new Message_ADL200();
+                message.Save_Message_ADL200();
+                return message._Save_Template_Import_export;
+            });
         }
     }
 }

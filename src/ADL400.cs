@@ -1,3 +1,5 @@
+using multiple_meter.Message_Style;
+
 namespace multiple_meter
 {
     /// <summary>
@@ -10,6 +12,12 @@ namespace multiple_meter
             Text = "ADL400";
             Set_link(Parity_Mb_open, Stop_bits, null);
             Buffers = Buffers_of("buffer_ADL400_");
+            Add_template(() =>
+            {
+                var message = new Message_ADL400();
+                message.Save_Message_ADL400();
+                return message._Save_Template_Import_export;
+            });
         }
 
         protected override bool Open_port(string portName, int baudRate, int parity, int stopBits, int dataBits)

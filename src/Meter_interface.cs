@@ -147,6 +147,25 @@ namespace multiple_meter
             Add_command(name, input => () => { read(); return !_Thread_auto.SignThreadReadFailed; });
         }
 
+        /// <summary>
+        /// The Export template and Import template commands, with the file named in the input.
+        /// build gives the model's template rows.
+        /// </summary>
+        private protected void Add_template(Func<Message_Style.Save_Template_Import_export> build)
+        {
+            Add_command("Export template", input =>
+            {
+                if (input == "") throw new FormatException("Name the file in the input.");
+                var template = build();
+                return () => template.Export_template(_Thread_auto, input);
+            });
+            Add_command("Import template", input =>
+            {
+                if (input == "") throw new FormatException("Name the file in the input.");
+                return () => new Message_Style.Save_Template_Import_export().Import_template(_Thread_auto, input);
+            });
+        }
+
         private void Meter_interface_Load(object sender, EventArgs e)
         {
             labelX_page.Visible = comboBox_page.Visible = Pages.Count > 0;
