@@ -34,7 +34,8 @@ namespace multiple_meter
         private Dictionary<string, Action> Pages = new Dictionary<string, Action>();
         /// <summary>
         /// Each command parses the input on the UI thread and gives back the work that runs off
-        /// it. A FormatException from the parse refuses the input.
+        /// it (null when it has nothing more to do). An exception from the parse refuses the
+        /// input.
         /// </summary>
         private Dictionary<string, Func<string, Func<bool>>> Commands = new Dictionary<string, Func<string, Func<bool>>>();
         /// <summary>
@@ -243,6 +244,8 @@ namespace multiple_meter
             Set_single(false);
             timer1.Enabled = true;
             Show_status(text, Color.Green);
+            // The page shown is the one read, also after a Close and a new Open.
+            if (comboBox_page.SelectedIndex >= 0) Pages[comboBox_page.Text]();
         }
 
         private void buttonX_close_Click(object sender, EventArgs e)
@@ -264,7 +267,6 @@ namespace multiple_meter
                 _TcpData.sock?.Close();
                 return;
             }
-            _Thread_auto.Readalltime = false;
             _Thread_auto.Sign_ADW_Read = false;
             _Thread_auto.Mb_close();
         }
@@ -272,6 +274,8 @@ namespace multiple_meter
         private void Form_FormClosing(object sender, FormClosingEventArgs e)
         {
             Close_link();
+            // Ends the loops that run while Readalltime.
+            if (_Thread_auto != null) _Thread_auto.Readalltime = false;
         }
 
         private void Show_status(string text, Color color)

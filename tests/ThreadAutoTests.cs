@@ -18,6 +18,11 @@ namespace multiple_meter.Tests
             {
                 var form = Ui.Open_window(1, model, meter.Link);
                 Assert.True(Ui.Wait(() => Ui.Cell(form, buffer)?.StartsWith("7 ") == true, 15000), Ui.Status(form));
+                // Close and Open again: the loop reads on.
+                Ui.Find<Button>(form, "buttonX_close").PerformClick();
+                meter.Set(register, 8);
+                Ui.Find<Button>(form, "buttonX_open").PerformClick();
+                Assert.True(Ui.Wait(() => Ui.Cell(form, buffer).StartsWith("8 "), 15000), Ui.Status(form));
                 var thread_auto = (Thread_auto)Ui.Field(form, "_Thread_auto");
                 form.Close();
                 Assert.True(Ui.Wait(() => !thread_auto.ThreadR.IsAlive, 3000));
