@@ -1,3 +1,4 @@
+using System;
 using System.Net;
 
 namespace multiple_meter
@@ -65,6 +66,26 @@ namespace multiple_meter
         {
             if (_Modbus_Tcp != null) return _Modbus_Tcp.TcpSend(registerAddr, values, values.Length);
             return base.Write(registerAddr, values);
+        }
+
+        protected override ushort[] Read(ushort registerAddr, ushort count)
+        {
+            if (_Modbus_Tcp == null) return base.Read(registerAddr, count);
+            ushort[] values = _Modbus_Tcp.TcpReceive(registerAddr, count);
+            if (values.Length > 0) return values;
+            // No answer is marked as Mb_read_pri marks a failed read.
+            values = new ushort[count];
+            values[0] = 0x00FF;
+            return values;
+        }
+
+        /// <summary>
+        /// On the IP link the frame is the unit id and PDU, sent with the MBAP header in front.
+        /// </summary>
+        protected override bool Send_frame(byte[] frame, Func<byte[], bool> serial)
+        {
+            if (_Modbus_Tcp != null) return _Modbus_Tcp.TcpSendCab(frame);
+            return base.Send_frame(frame, serial);
         }
 
         protected override void Close_link()

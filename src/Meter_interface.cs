@@ -65,9 +65,9 @@ namespace multiple_meter
             if (Com_style == 0) Add_command("Read registers", Read_registers);
             Add_command("Write registers", Write_registers);
             if (Com_style == 1) return;
-            Add_command("Send frame (mb_writecheck)", input => { byte[] frame = Parse_hex(input); return () => _Thread_auto.mb_writecheck(frame); });
-            Add_command("Send frame (mb_write_pri)", input => { byte[] frame = Parse_hex(input); return () => _Thread_auto.mb_write_pri(frame); });
-            Add_command("Send frame (mb_write_only)", input => { byte[] frame = Parse_hex(input); return () => _Thread_auto.mb_write_only(frame); });
+            Add_command("Send frame (mb_writecheck)", input => { byte[] frame = Parse_hex(input); return () => Send_frame(frame, _Thread_auto.mb_writecheck); });
+            Add_command("Send frame (mb_write_pri)", input => { byte[] frame = Parse_hex(input); return () => Send_frame(frame, _Thread_auto.mb_write_pri); });
+            Add_command("Send frame (mb_write_only)", input => { byte[] frame = Parse_hex(input); return () => Send_frame(frame, _Thread_auto.mb_write_only); });
         }
 
         /// <summary>
@@ -428,7 +428,7 @@ namespace multiple_meter
             if (words.Length != 2 || words[1] == 0) throw new FormatException();
             return () =>
             {
-                ushort[] values = _Thread_auto.Mb_read_pri(words[0], words[1]);
+                ushort[] values = Read(words[0], words[1]);
                 Command_text = string.Join(" ", values);
                 // Mb_read_pri marks a failed read with 0x00FF in its first word.
                 return values[0] != 0x00FF;
@@ -449,6 +449,22 @@ namespace multiple_meter
             }
             else values = Parse_words(string.Join(" ", parts.Skip(1)));
             return () => Write(address, values);
+        }
+
+        /// <summary>
+        /// Reads registers through the model's read; a failed read has 0x00FF in its first word.
+        /// </summary>
+        protected virtual ushort[] Read(ushort registerAddr, ushort count)
+        {
+            return _Thread_auto.Mb_read_pri(registerAddr, count);
+        }
+
+        /// <summary>
+        /// Sends a frame command's bytes through the given serial send.
+        /// </summary>
+        protected virtual bool Send_frame(byte[] frame, Func<byte[], bool> serial)
+        {
+            return serial(frame);
         }
 
         /// <summary>

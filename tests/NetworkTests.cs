@@ -56,6 +56,10 @@ namespace multiple_meter.Tests
                 Assert.True(Ui.Wait(() => Ui.Cell(form, "buffer_ARTU100_DO_statue") == "3 0 0 4", 15000), Ui.Status(form));
                 Assert.Equal("Write registers success ", Ui.Command(form, "Write registers", "0x5001 9"));
                 Assert.True(Ui.Wait(() => Ui.Cell(form, "buffer_ARTU100_DO_statue") == "3 9 0 4", 15000), Ui.Status(form));
+                // One-shot reads and frames go over the IP link too, not to the closed serial port.
+                Assert.Equal("Read registers success 3 9", Ui.Command(form, "Read registers", "0x5000 2"));
+                Assert.Equal("Send frame (mb_writecheck) success ", Ui.Command(form, "Send frame (mb_writecheck)", "01 06 50 00 00 07"));
+                Assert.Equal("Read registers success 7", Ui.Command(form, "Read registers", "0x5000 1"));
                 form.Close();
             }
         }
