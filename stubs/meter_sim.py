@@ -90,10 +90,20 @@ def rtu_reply(frame):
     return reply + crc
 
 
+def reader(source, recv):
+    """read(timeout) for serve_rtu: the bytes that came, b"" at the end, None after a silence."""
+    return lambda timeout: recv() if select.select([source], [], [], timeout)[0] else None
+
+
 def serve_rtu(read, write):
     buf = b""
     while True:
-        data = read()
+        # As a slave ends a frame at a silence on the line, a partial request is dropped when no
+        # byte follows it for 50 ms.
+        data = read(0.05 if buf else None)
+        if data is None:
+            buf = b""
+            continue
         if not data:
             return
         buf += data
@@ -116,14 +126,8 @@ def serve_pty(path):
         os.remove(path)
     os.symlink(os.ttyname(slave), path)
     print("ready", flush=True)
-
-    def read():
-        while True:
-            r, _, _ = select.select([master], [], [], 1)
-            if r:
-                return os.read(master, 512)
     # The slave end stays open here, so the program can close and reopen the port.
-    serve_rtu(read, lambda data: os.write(master, data))
+    serve_rtu(reader(master, lambda: os.read(master, 512)), lambda data: os.write(master, data))
 
 
 def serve_mbap(conn):
@@ -166,7 +170,7 @@ def main():
             if len(parts) == 2:
                 registers[int(parts[0], 0)] = int(parts[1], 0)
     if a.rtu_tcp:
-        threading.Thread(target=listen, daemon=True, args=(a.rtu_tcp, lambda c: serve_rtu(lambda: c.recv(512), c.sendall))).start()
+        threading.Thread(target=listen, daemon=True, args=(a.rtu_tcp, lambda c: serve_rtu(reader(c, lambda: c.recv(512)), c.sendall))).start()
     if a.mbap_tcp:
         threading.Thread(target=listen, daemon=True, args=(a.mbap_tcp, serve_mbap)).start()
     if a.link:
