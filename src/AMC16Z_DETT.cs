@@ -49,6 +49,15 @@ namespace multiple_meter
             return _Thread_auto.AMC16Z_DETTMb_write(_Thread_auto.addr, registerAddr, (ushort)values.Length, values);
         }
 
+        protected override void Opened(byte address)
+        {
+            // Nothing reads as normal before the new link's first reply.
+            _Thread_auto.read_success_R = false;
+        }
+
+        // Its loop reports each read through read_success_R, not read_failed.
+        protected override int Read_failed => _Thread_auto.read_success_R ? 0 : 1;
+
         protected override string Status_extra => " send_time: " + _Thread_auto.send_time + " receive_time: " + _Thread_auto.receive_time + " read_success_R: " + _Thread_auto.read_success_R;
     }
 }

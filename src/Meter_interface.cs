@@ -123,6 +123,11 @@ namespace multiple_meter
         }
 
         /// <summary>
+        /// The count of failed reads that the status judges by.
+        /// </summary>
+        protected virtual int Read_failed => (int)Link_object.GetType().GetField("read_failed").GetValue(Link_object);
+
+        /// <summary>
         /// Added to the status after "normal", for models that count their exchanges.
         /// </summary>
         protected virtual string Status_extra => "";
@@ -286,7 +291,7 @@ namespace multiple_meter
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            int read_failed = (int)Link_object.GetType().GetField("read_failed").GetValue(Link_object);
+            int read_failed = Read_failed;
             // As in Demand: at six or more failures the polling stops until the next Open.
             if (read_failed >= 6)
             {

@@ -19,6 +19,20 @@ namespace multiple_meter.Tests
             }
         }
 
+        [Fact]
+        public void AMC16_DETT_window_shows_the_bytes_its_loop_reads()
+        {
+            using (var meter = new Meter("48 0x0102\n49 0x0304\n"))
+            {
+                var form = Ui.Open_window(2, "AMC16_DETT", meter.Link);
+                Assert.True(Ui.Wait(() => Ui.Cell(form, "buffer_I")?.StartsWith("1 2 3 4 0 ") == true), Ui.Status(form));
+                Assert.StartsWith("Statue:normal send_time: ", Ui.Status(form));
+                Assert.Equal("Write registers success ", Ui.Command(form, "Write registers", "48 0x0506"));
+                Assert.True(Ui.Wait(() => Ui.Cell(form, "buffer_I").StartsWith("5 6 3 4 0 ")), Ui.Status(form));
+                form.Close();
+            }
+        }
+
         /// <summary>
         /// A reply with a bad CRC and no reply at all are each a failed read: the status counts
         /// them, stops at 6 with "Read Failed", and the grid keeps no value.
