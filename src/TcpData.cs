@@ -142,6 +142,8 @@ namespace multiple_meter
             
             try
             {
+                // A new link closes the socket of the earlier one.
+                sock?.Close();
                 sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp); //这两行代码创建了一个Socket用于通信
                 // buf must hold 4 bytes, because the socket is IPv4 (InterNetwork).
                 IPAddress ip = new IPAddress(buf); //由字节数组构造IP地址
@@ -149,9 +151,10 @@ namespace multiple_meter
                 sock.Connect(point);
 
                 flag = "Tcp Link Success";
+                // The poll thread of an earlier link goes on with the new socket.
+                if (threadR != null) return flag;
                 // The value must be 1 to 4. For any other value threadR is never assigned, so
-                // Start throws and the exception text is returned even though the socket is
-                // already connected.
+                // Start throws, the connected socket is closed and the exception text is returned.
                 switch (Meter_style)
                 {
                     case 1:
@@ -180,6 +183,7 @@ namespace multiple_meter
             catch (Exception ex)
             {
                 flag = ex.ToString();
+                sock.Close();
                 
                 return flag;
             }
@@ -245,7 +249,7 @@ namespace multiple_meter
                 Byte[] backbuff = new Byte[1024];
                 List<UInt16> list = new List<UInt16>();
                 // Waits up to 20 × 100 ms = 2 s for the first reply byte and reports failure if
-                // none comes. A single Receive then takes whatever has arrived by that moment.
+                // none comes. A Receive then takes whatever has arrived by that moment.
                 for (int i = 0; i < 20; i++)
                 {
                     Thread.Sleep(100);
@@ -254,7 +258,17 @@ namespace multiple_meter
                 }
                 
                 int iNum = sock.Receive(backbuff);
-                
+                // A reply that comes in several segments is taken whole, waiting up to 2 s more.
+                for (int i = 0; i < 20 && iNum < 2 * num + 5; i++)
+                {
+                    Thread.Sleep(100);
+                    if (sock.Available != 0) iNum += sock.Receive(backbuff, iNum, backbuff.Length - iNum, SocketFlags.None);
+                }
+                // A short reply, an exception reply, or one with a wrong byte count or CRC fails.
+                byte[] CRC = new byte[2];
+                GetCRC(ref CRC, backbuff.Take(2 * num + 5).ToArray());
+                if (iNum < 2 * num + 5 || backbuff[1] != buffer[1] || backbuff[2] != 2 * num || backbuff[2 * num + 3] != CRC[0] || backbuff[2 * num + 4] != CRC[1]) return false;
+
                 // The reply is read with RTU layout: address, function and byte count, then data
                 // from byte 3, high byte first. For example, bytes 3-4 = 0x12 0x34 give word 0 =
                 // 0x1234. The largest block, num = 90, reaches index 183, well inside the
@@ -272,17 +286,23 @@ namespace multiple_meter
             }
         }
         /// <summary>
-        /// Polls every 50 ms for up to 100 × 50 ms = 5 s. After that it takes the flag even if the
-        /// other user still holds it.
+        /// Polls every 50 ms until the other user releases the flag, then takes it; the test and
+        /// the take are one step under a lock, so two users never hold it together.
         /// </summary>
         public void Waiting()
         {
-            int ix = 0;
-            while (_isUsing && ix++ < 100)
+            while (true)
             {
-              Thread.Sleep(50); //最大等待时间
+                lock (this)
+                {
+                    if (!_isUsing)
+                    {
+                        _isUsing = true;
+                        return;
+                    }
+                }
+                Thread.Sleep(50);
             }
-            _isUsing = true;
         }
         /// <summary>
         /// Modbus CRC-16: start at 0xFFFF, reflected polynomial 0xA001. It covers every byte except
@@ -511,8 +531,8 @@ namespace multiple_meter
                 }
                 catch (Exception)
                 {
-
-
+                    // A send or receive that throws, as on a dropped link, is a failed read.
+                    read_failed++;
                 }
                 finally
                 {
@@ -631,8 +651,8 @@ namespace multiple_meter
                 }
                 catch (Exception)
                 {
-
-
+                    // A send or receive that throws, as on a dropped link, is a failed read.
+                    read_failed++;
                 }
                 finally
                 {
@@ -705,8 +725,8 @@ namespace multiple_meter
                 }
                 catch (Exception)
                 {
-
-
+                    // A send or receive that throws, as on a dropped link, is a failed read.
+                    read_failed++;
                 }
                 finally
                 {
@@ -903,8 +923,8 @@ namespace multiple_meter
                 }
                 catch (Exception)
                 {
-
-
+                    // A send or receive that throws, as on a dropped link, is a failed read.
+                    read_failed++;
                 }
                 finally
                 {

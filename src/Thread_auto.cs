@@ -584,20 +584,20 @@ namespace multiple_meter
 
         public bool mb_writecheck(byte[] values)
         {
-            byte[] nbrBuf = new byte[8];
+            ushort[] nbrBuf = new ushort[8];
             if (!mb.Writecheck(values, ref nbrBuf)) return false;
             else return true;
         }
 
         public bool mb_write_pri(byte[] values)
         {
-            byte[] nbrBuf = new byte[8];
+            ushort[] nbrBuf = new ushort[8];
             if (!mb.Write_pri(values, ref nbrBuf)) return false;
             else return true;
         }
         public bool mb_write_only(byte[] values)
         {
-            byte[] nbrBuf = new byte[8];
+            ushort[] nbrBuf = new ushort[8];
             if (!mb.Write_only(values, ref nbrBuf)) return false;
             else return true;
         }

@@ -145,24 +145,25 @@ namespace multiple_meter
                     sp.StopBits = StopBits.OnePointFive;
                     break;
             }
-            switch (DataBit)
-            {
-                case 0:
-                    sp.DataBits = 6;
-                    break;
-                case 1:
-                    sp.DataBits = 7;
-                    break;
-                case 2:
-                    sp.DataBits = 8;
-                    break;
-                case 3:
-                    sp.DataBits = 9;
-                    break;
-            }
-            sp.ReadTimeout = 1000;
+            // Nine data bits are refused by the port, so this setting is inside the try.
             try
             {
+                switch (DataBit)
+                {
+                    case 0:
+                        sp.DataBits = 6;
+                        break;
+                    case 1:
+                        sp.DataBits = 7;
+                        break;
+                    case 2:
+                        sp.DataBits = 8;
+                        break;
+                    case 3:
+                        sp.DataBits = 9;
+                        break;
+                }
+                sp.ReadTimeout = 1000;
                 sp.Open();
                 return true;
             }
@@ -1091,10 +1092,10 @@ namespace multiple_meter
             sendDate[10] = ctr[0];                                              //校验值赋到待发送数据末位
             sendDate[11] = ctr[1];
 
-            sp.DiscardInBuffer();                                              //丢弃来自串口驱动程序的接收缓冲区的数据
-            sp.DiscardOutBuffer();                                              //丢弃来自串口驱动程序的传输缓冲区的数据
             try
             {
+                sp.DiscardInBuffer();                                              //丢弃来自串口驱动程序的接收缓冲区的数据
+                sp.DiscardOutBuffer();                                              //丢弃来自串口驱动程序的传输缓冲区的数据
                 sp.Write(sendDate, 0, 12);                                      //写数据
 
                 time = DateTime.Now.AddMilliseconds(1000);
@@ -1113,6 +1114,7 @@ namespace multiple_meter
             catch (Exception e)
             {
                 SpStatus = e.Message;
+                return "fail";
             }
             if (CheckCRC(datareceived))                                         //校验正确
             {
@@ -1461,7 +1463,7 @@ namespace multiple_meter
         }
 
         //写点表
-        public bool Writecheck(byte[] values, ref byte[] buff)
+        public bool Writecheck(byte[] values, ref ushort[] buff)
         {
             // values is a complete frame without a CRC. Two bytes are appended for a CRC computed
             // over all of values. An 8-byte reply is expected.
@@ -1592,7 +1594,7 @@ namespace multiple_meter
         /// <summary>
         /// Same exchange as Writecheck, with an 800 ms wait.
         /// </summary>
-        public bool Write_pri(byte[] values, ref byte[] buff)
+        public bool Write_pri(byte[] values, ref ushort[] buff)
         {
             if (sp.IsOpen)
             {
@@ -1657,7 +1659,7 @@ namespace multiple_meter
         /// Sends values unchanged with no CRC appended, so values must already end in its own CRC.
         /// The 8-byte reply is still CRC-checked.
         /// </summary>
-        public bool Write_only(byte[] values, ref byte[] buff)
+        public bool Write_only(byte[] values, ref ushort[] buff)
         {
             if (sp.IsOpen)
             {

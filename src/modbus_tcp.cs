@@ -34,7 +34,7 @@ namespace multiple_meter
         public byte TCPaddr = 1;
         public int record_num = 0;
         /// <summary>
-        /// Counts reply timeouts only.
+        /// Counts reply timeouts and socket errors while polling.
         /// </summary>
         public int read_failed = 0;
         //ARTU
@@ -62,7 +62,7 @@ namespace multiple_meter
 
         /// <summary>
         /// buf is the IPv4 address bytes. The polling thread is started only after Connect
-        /// succeeds; on failure only modbus_tcp_link_error is set.
+        /// succeeds; on failure modbus_tcp_link_error is set and the socket closed.
         /// </summary>
         public Modbus_Tcp(byte[] buf, int port)
         {
@@ -80,6 +80,7 @@ namespace multiple_meter
             catch (Exception)
             {
                 modbus_tcp_link_error = true;
+                sock.Close();
             }
         }
         /// <summary>
@@ -115,7 +116,7 @@ namespace multiple_meter
         }
         /// <summary>
         /// Reads num holding registers (function 03) starting at addr. Returns an empty array when
-        /// the reply is under 5 bytes.
+        /// the reply is shorter than num registers, as a timeout or an exception reply is.
         /// </summary>
         public UInt16[] TcpReceive(UInt16 addr, int num)
         {
@@ -137,7 +138,7 @@ namespace multiple_meter
             bfCmd[11] = (byte)num;
 
             byte[] buf = SendReceive(bfCmd);
-            if (buf.Length < 5)
+            if (buf.Length < 9 + 2 * num)
             {
                 return new UInt16[0];
             }
@@ -244,9 +245,14 @@ namespace multiple_meter
                         }
                     }
                 }
-                // A single Receive of at most 1024 bytes; whatever it returns is taken as the
-                // whole reply.
+                // A Receive of at most 1024 bytes, then the later segments of the reply, up to the
+                // length its MBAP header gives, waiting up to 5 s more.
                 int LenOfRec = sock.Receive(recBuffer);
+                for (int i = 0; i < 50 && (LenOfRec < 6 || LenOfRec < 6 + (recBuffer[4] << 8 | recBuffer[5])); i++)
+                {
+                    Thread.Sleep(100);
+                    if (sock.Available != 0) LenOfRec += sock.Receive(recBuffer, LenOfRec, recBuffer.Length - LenOfRec, SocketFlags.None);
+                }
                 for (int i = 0; i < LenOfRec; i++) lst_data.Add(recBuffer[i]);
                 byte[] buf = lst_data.ToArray();
                 return buf;
@@ -259,17 +265,23 @@ namespace multiple_meter
             }
         }
         /// <summary>
-        /// Waits up to 100 × 50 ms, about 5 s, for the other user to finish, then takes the flag
-        /// regardless of whether it was released.
+        /// Waits in steps of 50 ms for the other user to finish, then takes the flag; the test and
+        /// the take are one step under a lock, so two users never hold it together.
         /// </summary>
         public void Waiting()
         {
-            int iLoop = 0;
-            while (_isUsing && iLoop++ < 100)
+            while (true)
             {
+                lock (this)
+                {
+                    if (!_isUsing)
+                    {
+                        _isUsing = true;
+                        return;
+                    }
+                }
                 Thread.Sleep(50);
             }
-            _isUsing = true;
         }
         private void RunReceive_ARTU100()
         {
@@ -461,6 +473,9 @@ namespace multiple_meter
 
                     }
                 }
+                // A send or receive that throws, as on a dropped link, marks the link and counts
+                // as a failed read.
+                catch (SocketException) { modbus_tcp_link_error = true; read_failed++; }
                 catch (Exception) { }
                 finally { Thread.Sleep(100); }
             }

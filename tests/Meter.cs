@@ -73,6 +73,7 @@ namespace multiple_meter.Tests
 
         public void Dispose()
         {
+            if (process.HasExited) return;
             process.Kill();
             process.WaitForExit();
         }

@@ -34,6 +34,28 @@ namespace multiple_meter.Tests
             }
         }
 
+        /// <summary>
+        /// A reply with a bad CRC is a failed read, and so is each read once the meter has gone:
+        /// the status counts them and stops at 6 with "Read Failed".
+        /// </summary>
+        [Theory]
+        [InlineData("crc")]
+        [InlineData(null)]
+        public void Network_link_counts_failed_reads_then_stops(string fault)
+        {
+            using (var meter = new Meter("141 10\n", fault))
+            {
+                var form = Link("ADL400", meter.Rtu_port);
+                if (fault == null)
+                {
+                    Assert.True(Ui.Wait(() => Ui.Status(form) == "Statue:normal", 15000), Ui.Status(form));
+                    meter.Dispose();
+                }
+                Assert.True(Ui.Wait(() => Ui.Status(form) == "Statue:Read Failed", 30000), Ui.Status(form));
+                form.Close();
+            }
+        }
+
         [Fact]
         public void Refused_network_link_shows_its_failure()
         {
