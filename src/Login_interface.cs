@@ -282,10 +282,14 @@ namespace multiple_meter
         private void buttonX1_Click(object sender, EventArgs e)
         {
 
+            // Both lists must have a selection, as for local debugging.
+            if (comboBox1.SelectedIndex == -1 || comboBox2.SelectedIndex == -1)
+            {
+                MessageBox.Show("Please select the application type and device type first。");
+                return;
+            }
             Com_style = 1;
             string str_2 = comboBox1.Text;
-            // The lookup runs without the selection check used for local debugging. Text with no
-            // match yields key 0, which opens the APM800 window.
             int Meterstyle = _dciAnccount.Where(item => item.Value == str_2)?.Select(p => p.Key).FirstOrDefault() ?? 0;
             switch (Meterstyle)
             {

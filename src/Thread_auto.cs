@@ -610,12 +610,12 @@ namespace multiple_meter
 
         public bool Mb_write(byte deviceAddr, ushort registerAddr, ushort numberTowrite, ushort[] values)
         {
-            if (!mb.Write(addr, registerAddr, numberTowrite, values)) return false;
+            if (!mb.Write(deviceAddr, registerAddr, numberTowrite, values)) return false;
             else return true;
         }
         public bool ADL100_Mb_write(byte deviceAddr, ushort registerAddr, ushort numberTowrite, ushort[] values)
         {
-            if (!mb.ADL100_Write(addr, registerAddr, numberTowrite, values))
+            if (!mb.ADL100_Write(deviceAddr, registerAddr, numberTowrite, values))
                 return false;
             else
                 return true;
@@ -956,6 +956,7 @@ namespace multiple_meter
             }
             catch
             {
+                SignThreadReadFailed = true;
             }
         }
 
@@ -1090,6 +1091,7 @@ namespace multiple_meter
             }
             catch
             {
+                SignThreadReadFailed = true;
             }
         }
         public void ADL100_ThreadReadMessage_4()
@@ -1171,7 +1173,7 @@ namespace multiple_meter
                 }
                 num = 42;
                 registerAddr = 208; //时间表
-                if (mb.Read(deviceAddr, registerAddr, (ushort)RBuffer.Length, ref RBuffer))
+                if (mb.Read(deviceAddr, registerAddr, (ushort)num, ref RBuffer))
                 {
                     read_failed = 0;
                     for (int j = 0; j < num; j++)
@@ -2813,7 +2815,7 @@ namespace multiple_meter
                         switch (DJSF1352_Sel)
                         {
                             case 0: registerAddr = 2000; nbrnum = 70; break;
-                            case 1: registerAddr = 2071; nbrnum = 70; break;
+                            case 1: registerAddr = 2070; nbrnum = 70; break;
                             case 2: registerAddr = 2140; nbrnum = 70; break;
                             case 3: registerAddr = 2210; nbrnum = 70; break;
                             case 4: registerAddr = 2280; nbrnum = 39; break;
@@ -3402,7 +3404,7 @@ namespace multiple_meter
         {
             try
             {
-                SignThreadReadFailed = false;
+                // Called after the read of method 3, whose failure it keeps.
                 SignThreadReadFinish = false;
                 byte deviceAddr = addr;
                 int num = 120;
@@ -4011,8 +4013,8 @@ namespace multiple_meter
                 System.Threading.Thread.Sleep(100);
                 AMC100_ThreadReadMessage_26();
 
+                // SignThreadReadFailed keeps a failure of any of the reads.
                 SignThreadReadFinish = true;
-                SignThreadReadFailed = false;
 
             }
             catch
@@ -4096,7 +4098,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(1505);
+                ushort registerAddr = (ushort)(1504);
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4614,7 +4616,7 @@ namespace multiple_meter
                         case 1: registerAddr = 20496; num = 48; break;
                         case 2: registerAddr = 1344; num = 80; break;
                         case 3: registerAddr = 1424; num = 80; break;
-                        case 4: registerAddr = 1505; num = 80; break;
+                        case 4: registerAddr = 1504; num = 80; break;
                         case 5: registerAddr = 1584; num = 80; break;
                         case 6: registerAddr = 1664; num = 80; break;
                         case 7: registerAddr = 1744; num = 80; break;
@@ -4748,7 +4750,8 @@ namespace multiple_meter
                                 break;
                             case 25:
                                 for (int j = 0; j < num; j++) buffer_AMC_FAK_Cur45_48[j] = RBuffer[j];
-                                break;
+                                // The last block ends the once read.
+                                return;
                             default: break;
                         }
                         #endregion
@@ -4899,7 +4902,9 @@ namespace multiple_meter
                             Rtemp[18] = Rtemp1[0];
                             if (!SignStartRead)
                             {
-                                _AMC_FAK48.Add(dataindex, Rtemp);
+                                // A page chosen before the first round ends reads its channels
+                                // again from 0, so a channel may already be there.
+                                _AMC_FAK48[dataindex] = Rtemp;
                             }
                             else
                             {

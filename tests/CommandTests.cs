@@ -12,7 +12,7 @@ namespace multiple_meter.Tests
         [Fact]
         public void Page_changes_the_registers_the_loop_reads()
         {
-            using (var meter = new Meter("2000 4\n2140 6\n"))
+            using (var meter = new Meter("2000 4\n2070 5\n2140 6\n"))
             {
                 var form = Ui.Open_window(9, "DJSF1352-RN", meter.Link);
                 var page = Ui.Find<ComboBox>(form, "comboBox_page");
@@ -21,6 +21,8 @@ namespace multiple_meter.Tests
                 Assert.StartsWith("0 ", Ui.Cell(form, "buffer_DJSF1352_Thread_3"));
                 page.SelectedItem = "Page 0 (buffer_DJSF1352_Thread_3, 4)";
                 Assert.True(Ui.Wait(() => Ui.Cell(form, "buffer_DJSF1352_Thread_3").StartsWith("4 ")), Ui.Status(form));
+                // The second block starts where the first 70 registers end.
+                Assert.True(Ui.Wait(() => Ui.Cell(form, "buffer_DJSF1352_Thread_4").StartsWith("5 ")), Ui.Status(form));
                 form.Close();
             }
         }
@@ -38,6 +40,20 @@ namespace multiple_meter.Tests
         }
 
         [Fact]
+        public void AMC100_page_chosen_before_the_first_round_ends_is_read()
+        {
+            using (var meter = new Meter("144 3\n4096 7\n"))
+            {
+                var form = Ui.Open_window(6, "AMC100_FAK", meter.Link);
+                var thread_auto = (Thread_auto)Ui.Field(form, "_Thread_auto");
+                Assert.True(Ui.Wait(() => thread_auto._AMC_FAK48.Count > 0), Ui.Status(form));
+                Ui.Find<ComboBox>(form, "comboBox_page").SelectedItem = "Old meter, 30 channels (11)";
+                Assert.True(Ui.Wait(() => Ui.Find<DataGridView>(form, "dataGridViewX1").Rows.Count > 26 && Ui.Cell(form, "Channel 1")?.StartsWith("7 ") == true), Ui.Status(form));
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void One_shot_read_fills_its_buffer()
         {
             using (var meter = new Meter("73 1200\n74 2\n75 3\n"))
@@ -45,6 +61,46 @@ namespace multiple_meter.Tests
                 var form = Ui.Open_window(1, "ADL10", meter.Link);
                 Assert.Equal("Read pulse constant success ", Ui.Command(form, "Read pulse constant", ""));
                 Assert.True(Ui.Wait(() => Ui.Cell(form, "buffer_ADL10_form") == "1200 2 3"), Ui.Status(form));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ADL100_time_table_read_asks_for_each_block_size()
+        {
+            using (var meter = new Meter("208 4\n"))
+            {
+                var form = Ui.Open_window(1, "ADL100", meter.Link);
+                Assert.Equal("Read time table success ", Ui.Command(form, "Read time table", ""));
+                Assert.True(Ui.Wait(() => Ui.Cell(form, "buffer_ADL100_TimeTable2")?.StartsWith("4 ") == true), Ui.Status(form));
+                lock (meter.Requests)
+                {
+                    Assert.Contains(meter.Requests, r => r.StartsWith("request 01 03 00 7c 00 30"));
+                    Assert.Contains(meter.Requests, r => r.StartsWith("request 01 03 00 d0 00 2a"));
+                }
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// The AMC100 read chains 26 reads: each fills its block, and a failed one fails it all.
+        /// </summary>
+        [Fact]
+        public void AMC100_chained_read_fills_each_block_and_reports_a_failure()
+        {
+            using (var meter = new Meter("1424 4\n1504 5\n1584 6\n"))
+            {
+                var form = Ui.Open_window(6, "AMC100_FAK", meter.Link);
+                Assert.Equal("Read THD, voltage and current success ", Ui.Command(form, "Read THD, voltage and current", ""));
+                Assert.True(Ui.Wait(() => Ui.Cell(form, "buffer_AMC_FAK_Vol5_8").StartsWith("4 ")), Ui.Status(form));
+                Assert.StartsWith("5 ", Ui.Cell(form, "buffer_AMC_FAK_Vol9_12"));
+                Assert.StartsWith("6 ", Ui.Cell(form, "buffer_AMC_FAK_Vol13_16"));
+                form.Close();
+            }
+            using (var meter = new Meter("", "crc"))
+            {
+                var form = Ui.Open_window(6, "AMC100_FAK", meter.Link);
+                Assert.Equal("Read THD, voltage and current failed ", Ui.Command(form, "Read THD, voltage and current", ""));
                 form.Close();
             }
         }
