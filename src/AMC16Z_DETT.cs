@@ -41,7 +41,7 @@ namespace multiple_meter
 
         protected override bool Open_port(string portName, int baudRate, int parity, int stopBits, int dataBits)
         {
-            return _Thread_auto.Mb_open_AMC16Z_DEFF(portName, baudRate, parity, stopBits, dataBits);
+            return _Thread_auto.Mb_open_AMC16Z_DETT(portName, baudRate, parity, stopBits, dataBits);
         }
 
         protected override bool Write(ushort registerAddr, ushort[] values)

@@ -552,7 +552,7 @@ namespace multiple_meter
             }
         }
 
-        public bool Mb_open_AMC16Z_DEFF(string portName, int baudRate, int paritynum, int stopBit, int dataBit)
+        public bool Mb_open_AMC16Z_DETT(string portName, int baudRate, int paritynum, int stopBit, int dataBit)
         {
             if (mb.AMC16Z_DETT_Open(portName, baudRate, paritynum, stopBit, dataBit)) return true;
             else return false;
