@@ -26,42 +26,42 @@ namespace multiple_meter
         /// Maps a dictionary key to the model name shown in comboBox1. The key picks the setup
         /// window in both debug handlers, so keys and names must stay in step with those switches.
         /// </summary>
-        private Dictionary<int, string> _dciAnccount = new Dictionary<int, string>();
+        private Dictionary<int, string> _dicMeterStyle = new Dictionary<int, string>();
         #region 表型
         /// <summary>
         /// Fills the model dictionary. Dictionary.Add throws on a duplicate key, so this must run
         /// only once per form instance; a second call would throw ArgumentException on key 0.
         /// </summary>
-        public void GetDicAnccount()
+        public void GetDicMeterStyle()
         {
-            _dciAnccount.Add(0, "APM800");
-            _dciAnccount.Add(1, "ADL200");
-            _dciAnccount.Add(2, "ADL200/C");
-            _dciAnccount.Add(3, "ADL400");
-            _dciAnccount.Add(4, "AMC96");
-            _dciAnccount.Add(5, "ARTU100");
-            _dciAnccount.Add(6, "AGF-AE-S");
-            _dciAnccount.Add(7, "AGF-AE-D");
-            _dciAnccount.Add(8, "AMC_FDK");
-            _dciAnccount.Add(9, "AMC_FAK");
-            _dciAnccount.Add(10, "AMC_ZA");
-            _dciAnccount.Add(11, "AMC_MAH");
-            _dciAnccount.Add(12, "ADW210");
-            _dciAnccount.Add(13, "ADW300");
-            _dciAnccount.Add(14, "AMC100_FAK");
-            _dciAnccount.Add(15, "AMC100_FDK");
-            _dciAnccount.Add(16, "AMC100_ZA");
-            _dciAnccount.Add(17, "AMC100_ZD");
-            _dciAnccount.Add(18, "ADW300_FULL");
-            _dciAnccount.Add(19, "ACR10R");
-            _dciAnccount.Add(20, "AMC16_DETT");
-            _dciAnccount.Add(21, "ADL10");
-            _dciAnccount.Add(22, "ADL100");
-            _dciAnccount.Add(23, "ADL3000-ET");
-            _dciAnccount.Add(24, "DJSF1352-RN");
-            _dciAnccount.Add(25, "ARTM-Pn");
-            _dciAnccount.Add(26, "ATC600");
-            _dciAnccount.Add(27, "DTSD1352-4S");
+            _dicMeterStyle.Add(0, "APM800");
+            _dicMeterStyle.Add(1, "ADL200");
+            _dicMeterStyle.Add(2, "ADL200/C");
+            _dicMeterStyle.Add(3, "ADL400");
+            _dicMeterStyle.Add(4, "AMC96");
+            _dicMeterStyle.Add(5, "ARTU100");
+            _dicMeterStyle.Add(6, "AGF-AE-S");
+            _dicMeterStyle.Add(7, "AGF-AE-D");
+            _dicMeterStyle.Add(8, "AMC_FDK");
+            _dicMeterStyle.Add(9, "AMC_FAK");
+            _dicMeterStyle.Add(10, "AMC_ZA");
+            _dicMeterStyle.Add(11, "AMC_MAH");
+            _dicMeterStyle.Add(12, "ADW210");
+            _dicMeterStyle.Add(13, "ADW300");
+            _dicMeterStyle.Add(14, "AMC100_FAK");
+            _dicMeterStyle.Add(15, "AMC100_FDK");
+            _dicMeterStyle.Add(16, "AMC100_ZA");
+            _dicMeterStyle.Add(17, "AMC100_ZD");
+            _dicMeterStyle.Add(18, "ADW300_FULL");
+            _dicMeterStyle.Add(19, "ACR10R");
+            _dicMeterStyle.Add(20, "AMC16_DETT");
+            _dicMeterStyle.Add(21, "ADL10");
+            _dicMeterStyle.Add(22, "ADL100");
+            _dicMeterStyle.Add(23, "ADL3000-ET");
+            _dicMeterStyle.Add(24, "DJSF1352-RN");
+            _dicMeterStyle.Add(25, "ARTM-Pn");
+            _dicMeterStyle.Add(26, "ATC600");
+            _dicMeterStyle.Add(27, "DTSD1352-4S");
         }
         #endregion
         public Login_interface()
@@ -82,7 +82,7 @@ namespace multiple_meter
         /// </summary>
         private void Login_interface_Load(object sender, EventArgs e)
         {
-            GetDicAnccount();//获取表型字典
+            GetDicMeterStyle();//获取表型字典
         }
         /// <summary>
         /// Opens the setup window for the selected model in local mode.
@@ -101,7 +101,7 @@ namespace multiple_meter
                 // The model is found by exact text match against the dictionary values, so the
                 // list entries must match them character for character. Text with no match yields
                 // key 0, the same key as APM800.
-                int Meterstyle = _dciAnccount.Where(item => item.Value == str_2)?.Select(p => p.Key).FirstOrDefault() ?? 0;
+                int Meterstyle = _dicMeterStyle.Where(item => item.Value == str_2)?.Select(p => p.Key).FirstOrDefault() ?? 0;
                 Com_style = 0;
                 // Each case sets Meter_style first, because the window reads it through its
                 // constructor. Keys with no case open nothing and show no message.
@@ -290,7 +290,7 @@ namespace multiple_meter
             }
             Com_style = 1;
             string str_2 = comboBox1.Text;
-            int Meterstyle = _dciAnccount.Where(item => item.Value == str_2)?.Select(p => p.Key).FirstOrDefault() ?? 0;
+            int Meterstyle = _dicMeterStyle.Where(item => item.Value == str_2)?.Select(p => p.Key).FirstOrDefault() ?? 0;
             switch (Meterstyle)
             {
                 case 0:
