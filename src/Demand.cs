@@ -16,7 +16,7 @@ namespace multiple_meter
 
         private bool electric_parameter_click = false;
 
-        private int combobaudrare = 0;
+        private int portbaudrate = 0;
         private int Paritynum = 0;
 
 
@@ -45,10 +45,10 @@ namespace multiple_meter
             // change there takes effect on the next open of this window, not while it is open.
             portname=ADW200.portname;
             Paritynum=ADW200.Paritynum;
-            combobaudrare=ADW200.portbaudrate;
+            portbaudrate=ADW200.portbaudrate;
             DeviceAddr=ADW200.DeviceAddr;
 
-            _Thread_auto.Mb_open_APM(portname, combobaudrare, Paritynum);
+            _Thread_auto.Mb_open_APM(portname, portbaudrate, Paritynum);
             // Holds off the reader for 200 ms after Mb_open_APM. This runs on the UI thread, so
             // the window neither paints nor responds during the pause.
             System.Threading.Thread.Sleep(200);
@@ -140,7 +140,7 @@ namespace multiple_meter
         }
 
         //combine two registers into a floating-point number
-        private float Utoint(UInt16 data, UInt16 data1)
+        private float Utofloat(UInt16 data, UInt16 data1)
         {
             // Databytes gets the low word (data1) in bytes 0-1 and the high word (data) in bytes
             // 2-3. On a little-endian host (BitConverter.IsLittleEndian, as on .NET Framework for
@@ -186,11 +186,11 @@ namespace multiple_meter
 
             //第一组数据
             int count = 0;
-            // C# evaluates arguments left to right, so Utoint(buffer2[count++], buffer2[count++])
+            // C# evaluates arguments left to right, so Utofloat(buffer2[count++], buffer2[count++])
             // passes word count as the high half and word count+1 as the low half, and leaves
             // count two words further on. Splitting this call into separate statements or swapping
             // the increments would swap the halves and change every value.
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             // Each timestamp word is read twice: first here for its high byte without advancing,
             // then for its low byte with count++. Three words give the six numbers, so one record
             // is 5 words: 2 for the float and 3 for the time. Moving the ++ onto a high-byte read
@@ -219,7 +219,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第二组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -240,7 +240,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第三组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -261,7 +261,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第四组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -282,7 +282,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第五组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -303,7 +303,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第六组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -324,7 +324,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第七组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -345,7 +345,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第八组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -366,7 +366,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第九组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -387,7 +387,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -408,7 +408,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十一组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -429,7 +429,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十二组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -450,7 +450,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十三组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -471,7 +471,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十四组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[count++], buffer2[count++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[count++], buffer2[count++]).ToString();
             m_value = (ushort)(buffer2[count] / 256);
             str1 = m_value.ToString();
 
@@ -498,7 +498,7 @@ namespace multiple_meter
             int n = 0;
 
             //第一组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             // Same 5-word record as in Demand_0, with the high byte taken before the low byte of
             // each time word.
             m_value = (ushort)(buffer2[n] >> 8);
@@ -521,7 +521,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第二组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -542,7 +542,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第三组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -563,7 +563,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第四组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -584,7 +584,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第五组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -605,7 +605,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第六组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -626,7 +626,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第七组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -647,7 +647,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第八组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -668,7 +668,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第九组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -689,7 +689,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -710,7 +710,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十一组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -731,7 +731,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十二组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -752,7 +752,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十三组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -773,7 +773,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[2].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十四组数据
-            dataGridViewX1.Rows[m].Cells[1].Value = Utoint(buffer2[n++], buffer2[n++]).ToString();
+            dataGridViewX1.Rows[m].Cells[1].Value = Utofloat(buffer2[n++], buffer2[n++]).ToString();
             m_value = (ushort)(buffer2[n] >> 8);
             str1 = m_value.ToString();
 
@@ -803,7 +803,7 @@ namespace multiple_meter
             int u = 0;
 
             //电流最大需量
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             // This first block plus the thirteen numbered ones make 14 records, so Demand_2 covers
             // rows 0..13 and words 0..69, like Demand_0.
             m_value = (ushort)(buffer2[u] >> 8);
@@ -827,7 +827,7 @@ namespace multiple_meter
 
             //第一组数据
 
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -848,7 +848,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第二组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -869,7 +869,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第三组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -890,7 +890,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第四组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -911,7 +911,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第五组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -932,7 +932,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第六组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -953,7 +953,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第七组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -974,7 +974,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第八组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -995,7 +995,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第九组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -1016,7 +1016,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -1037,7 +1037,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十一组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -1058,7 +1058,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十二组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -1079,7 +1079,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十三组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[u++], buffer2[u++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[u++], buffer2[u++]).ToString();
             m_value = (ushort)(buffer2[u] >> 8);
             str1 = m_value.ToString();
 
@@ -1107,7 +1107,7 @@ namespace multiple_meter
             int g = 0;
 
             //总功率最大需量
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             // This block plus thirteen more again make 14 records of 5 words, and m ends at 28.
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
@@ -1129,7 +1129,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第一组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1150,7 +1150,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第二组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1171,7 +1171,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第三组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1192,7 +1192,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第四组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1213,7 +1213,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第五组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1234,7 +1234,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第六组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1255,7 +1255,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第七组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1276,7 +1276,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第八组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1297,7 +1297,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第九组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1318,7 +1318,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1339,7 +1339,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十一组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1360,7 +1360,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十二组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1381,7 +1381,7 @@ namespace multiple_meter
             dataGridViewX1.Rows[m++].Cells[4].Value = str1 + "/" + str2 + "/" + str3 + "   " + str4 + ":" + str5 + ":" + str6;
 
             //第十三组数据
-            dataGridViewX1.Rows[m].Cells[3].Value = Utoint(buffer2[g++], buffer2[g++]).ToString();
+            dataGridViewX1.Rows[m].Cells[3].Value = Utofloat(buffer2[g++], buffer2[g++]).ToString();
             m_value = (ushort)(buffer2[g] >> 8);
             str1 = m_value.ToString();
 
@@ -1416,34 +1416,34 @@ namespace multiple_meter
             int t = 0;
 
             //第一组数据
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
-            dataGridViewX1.Rows[m++].Cells[5].Value = Utoint(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
+            dataGridViewX1.Rows[m++].Cells[5].Value = Utofloat(buffer2[t++], buffer2[t++]).ToString();
         }
 
 
