@@ -22,6 +22,6 @@ namespace multiple_meter
             return _Thread_auto.Mb_open_ACR10R(portName, baudRate, parity);
         }
 
-        protected override string Status_extra => " " + _Thread_auto.b;
+        protected override string Status_extra => " " + _Thread_auto.ACR10R_read_time;
     }
 }

@@ -14,7 +14,7 @@ namespace multiple_meter
         /// 线程通用变量  自动设置变量名
         /// </summary>
         /// 
-        public string b;
+        public string ACR10R_read_time;
         public bool Readalltime
         {
             get => _readalltime;
@@ -5152,7 +5152,7 @@ namespace multiple_meter
                                             buffer_ACR_Thread_1[i] = RBuffer[i];
                                         }
 
-                                        b = DateTime.Now.ToString();
+                                        ACR10R_read_time = DateTime.Now.ToString();
                                         ACR10R_Sel = 2;
                                         break;
                                     case 2:
