@@ -1,4 +1,4 @@
 // Stand-in for SunnyUI, which is not served here. The files only import the namespace.
-namespace SunnyUI
+namespace Sunny.UI
 {
 }

@@ -1,5 +1,5 @@
 using Spire.Xls;
-using SunnyUI;
+using Sunny.UI;
 using System.Windows.Forms;
 
 namespace multiple_meter.Message_Style
