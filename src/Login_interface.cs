@@ -101,7 +101,7 @@ namespace multiple_meter
                 // The model is found by exact text match against the dictionary values, so the
                 // list entries must match them character for character. Text with no match yields
                 // key 0, the same key as APM800.
-                int Meterstyle = _dicMeterStyle.Where(item => item.Value == str_2)?.Select(p => p.Key).FirstOrDefault() ?? 0;
+                int Meterstyle = _dicMeterStyle.Where(item => item.Value == str_2).Select(p => p.Key).FirstOrDefault();
                 Com_style = 0;
                 // Each case sets Meter_style first, because the window reads it through its
                 // constructor. Keys with no case open nothing and show no message.
@@ -290,7 +290,7 @@ namespace multiple_meter
             }
             Com_style = 1;
             string str_2 = comboBox1.Text;
-            int Meterstyle = _dicMeterStyle.Where(item => item.Value == str_2)?.Select(p => p.Key).FirstOrDefault() ?? 0;
+            int Meterstyle = _dicMeterStyle.Where(item => item.Value == str_2).Select(p => p.Key).FirstOrDefault();
             switch (Meterstyle)
             {
                 case 0:

@@ -274,7 +274,7 @@ namespace multiple_meter
                 // 0x1234. The largest block, num = 90, reaches index 183, well inside the
                 // 1024-byte buffer.
                 for (int i = 0; i < num; i++)
-                    list.Add((UInt16)((((UInt16)backbuff[2 * i + 3]) << 8) | ((UInt16)(backbuff[2 * i + 4]))));
+                    list.Add((UInt16)(backbuff[2 * i + 3] << 8 | backbuff[2 * i + 4]));
                
                 // value is replaced by a new array of num words, not filled in place.
                 value = list.ToArray();

@@ -3780,7 +3780,7 @@ namespace multiple_meter
                 SignThreadReadFinish = false;
                 byte deviceAddr = addr;
                 int num = 20;
-                ushort registerAddr = (ushort)(0x60BB);
+                ushort registerAddr = 0x60BB;
                 ushort[] RBuffer = new ushort[20];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -3838,7 +3838,7 @@ namespace multiple_meter
                 SignThreadReadFinish = false;
                 byte deviceAddr = addr;
                 int num = 32;
-                ushort registerAddr = (ushort)(0x7000);
+                ushort registerAddr = 0x7000;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -3950,7 +3950,7 @@ namespace multiple_meter
                 SignThreadReadFinish = false;
                 byte deviceAddr = addr;
                 int num = 48;
-                ushort registerAddr = (ushort)(1248);
+                ushort registerAddr = 1248;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4029,7 +4029,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 48;
-                ushort registerAddr = (ushort)(20496);
+                ushort registerAddr = 20496;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4052,7 +4052,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(1344);
+                ushort registerAddr = 1344;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4075,7 +4075,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(1424);
+                ushort registerAddr = 1424;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4098,7 +4098,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(1504);
+                ushort registerAddr = 1504;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4121,7 +4121,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(1584);
+                ushort registerAddr = 1584;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4144,7 +4144,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(1664);
+                ushort registerAddr = 1664;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4167,7 +4167,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(1744);
+                ushort registerAddr = 1744;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4190,7 +4190,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(1824);
+                ushort registerAddr = 1824;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4213,7 +4213,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(1904);
+                ushort registerAddr = 1904;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4236,7 +4236,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(1984);
+                ushort registerAddr = 1984;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4259,7 +4259,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(2064);
+                ushort registerAddr = 2064;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4282,7 +4282,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(2144);
+                ushort registerAddr = 2144;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4305,7 +4305,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(2224);
+                ushort registerAddr = 2224;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4328,7 +4328,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(2304);
+                ushort registerAddr = 2304;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4351,7 +4351,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(2384);
+                ushort registerAddr = 2384;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4374,7 +4374,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(2464);
+                ushort registerAddr = 2464;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4397,7 +4397,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(2544);
+                ushort registerAddr = 2544;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4420,7 +4420,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(2624);
+                ushort registerAddr = 2624;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4443,7 +4443,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(2704);
+                ushort registerAddr = 2704;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4466,7 +4466,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(2784);
+                ushort registerAddr = 2784;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4489,7 +4489,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(2864);
+                ushort registerAddr = 2864;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4512,7 +4512,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(2944);
+                ushort registerAddr = 2944;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4535,7 +4535,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(3024);
+                ushort registerAddr = 3024;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4558,7 +4558,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(3104);
+                ushort registerAddr = 3104;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -4581,7 +4581,7 @@ namespace multiple_meter
             {
                 byte deviceAddr = addr;
                 int num = 80;
-                ushort registerAddr = (ushort)(3184);
+                ushort registerAddr = 3184;
                 ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -5124,7 +5124,7 @@ namespace multiple_meter
                             case 14: registerAddr = 2186; nbrnum = 62; break;
                             case 15: registerAddr = 2248; nbrnum = 62; break;
                             case 16: registerAddr = 2310; nbrnum = 62; break;
-                            case 17: registerAddr = (ushort)(2372); nbrnum = 6; break;
+                            case 17: registerAddr = 2372; nbrnum = 6; break;
 
                             case 21: registerAddr = 242; nbrnum = 11; break;
                             case 22: registerAddr = 253; nbrnum = 121; break;

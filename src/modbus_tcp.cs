@@ -351,7 +351,7 @@ namespace multiple_meter
                             // Event records are 25 registers each from 0xD000, so record_num picks
                             // one; e.g. record_num 3 gives 0xD000 + 75 = 0xD04B. The UInt16 cast
                             // wraps the address if record_num is large enough to pass 0xFFFF.
-                            case 112: start_addr = (UInt16)((UInt16)0xD000 + record_num * 25); rec_num = 25; break;
+                            case 112: start_addr = (UInt16)(0xD000 + record_num * 25); rec_num = 25; break;
                             case 113: start_addr = 0xDE00; rec_num = 1; break;
                             case 114: start_addr = 0x2000; rec_num = 12; break;
                             default: break;
