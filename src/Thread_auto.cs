@@ -3607,7 +3607,7 @@ namespace multiple_meter
                 byte deviceAddr = addr;
                 int num = 48;
                 ushort registerAddr = 359;
-                ushort[] RBuffer = new ushort[48];
+                ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
                     read_failed = 0;
@@ -3636,7 +3636,7 @@ namespace multiple_meter
                 byte deviceAddr = addr;
                 int num = 2;
                 ushort registerAddr = 450;
-                ushort[] RBuffer = new ushort[2];
+                ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
                     read_failed = 0;
@@ -3665,7 +3665,7 @@ namespace multiple_meter
                 byte deviceAddr = addr;
                 int num = 1;
                 ushort registerAddr = 464;
-                ushort[] RBuffer = new ushort[1];
+                ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
                     read_failed = 0;
@@ -3695,7 +3695,7 @@ namespace multiple_meter
                 byte deviceAddr = addr;
                 int num = 3;
                 ushort registerAddr = 6;
-                ushort[] RBuffer = new ushort[3];
+                ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
                     read_failed = 0;
@@ -3725,7 +3725,7 @@ namespace multiple_meter
                 byte deviceAddr = addr;
                 int num = 3;
                 ushort registerAddr = 13;
-                ushort[] RBuffer = new ushort[3];
+                ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
                     read_failed = 0;
@@ -3752,7 +3752,7 @@ namespace multiple_meter
                 byte deviceAddr = addr;
                 int num = 26;
                 ushort registerAddr = 465;
-                ushort[] RBuffer = new ushort[26];
+                ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
                     read_failed = 0;
@@ -3781,7 +3781,7 @@ namespace multiple_meter
                 byte deviceAddr = addr;
                 int num = 20;
                 ushort registerAddr = 0x60BB;
-                ushort[] RBuffer = new ushort[20];
+                ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
                     read_failed = 0;
@@ -3868,7 +3868,7 @@ namespace multiple_meter
                 byte deviceAddr = addr;
                 int num = 90;
                 ushort registerAddr = 0x7000;
-                ushort[] RBuffer = new ushort[90];
+                ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
                     read_failed = 0;
@@ -3895,7 +3895,7 @@ namespace multiple_meter
                 byte deviceAddr = addr;
                 int num = 61;
                 ushort registerAddr = 0x705A;
-                ushort[] RBuffer = new ushort[61];
+                ushort[] RBuffer = new ushort[num];
 
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
@@ -3921,7 +3921,7 @@ namespace multiple_meter
                 byte deviceAddr = addr;
                 int num = 1;
                 ushort registerAddr = 0x01c4;
-                ushort[] RBuffer = new ushort[1];
+                ushort[] RBuffer = new ushort[num];
                 if (mb.Read(deviceAddr, registerAddr, (ushort)(RBuffer.Length), ref RBuffer))
                 {
                     read_failed = 0;
