@@ -20,9 +20,7 @@ namespace multiple_meter
 
             // The bytes are read in host byte order, so data1 is the least significant byte on a
             // little-endian host.
-            float myfloat = BitConverter.ToSingle(mybyte, 0);
-
-            return myfloat;
+            return BitConverter.ToSingle(mybyte, 0);
 
         }
 
@@ -33,7 +31,6 @@ namespace multiple_meter
         public float Fun_UshortToFloat(ushort data1, ushort data2)  //2个ushort转换成单精度浮点
         {
             byte[] data = { 0, 0, 0, 0 };
-            float temp_float;
             byte[] temp = BitConverter.GetBytes(data1);
             byte[] temp1 = BitConverter.GetBytes(data2);
 
@@ -44,9 +41,7 @@ namespace multiple_meter
             data[2] = temp1[0];
             data[3] = temp1[1];
 
-            temp_float = BitConverter.ToSingle(data, 0);
-
-            return temp_float;
+            return BitConverter.ToSingle(data, 0);
         }
 
         /// <summary>
@@ -56,7 +51,6 @@ namespace multiple_meter
         public float Fun_UshortToFloat_Reversal(ushort data1, ushort data2)  //2个ushort转换成单精度浮点
         {
             byte[] data = {0,0,0,0};
-            float temp_float;
             // The words are swapped, so data1 is the high word: data1=0x3F80, data2=0x0000 gives
             // 1.0f. Fun_FloatToUshort_Reversal produces this order.
             byte[] temp = BitConverter.GetBytes(data2);
@@ -67,9 +61,7 @@ namespace multiple_meter
             data[2] = temp1[0];
             data[3] = temp1[1];
 
-            temp_float = BitConverter.ToSingle(data, 0);
-
-            return temp_float;
+            return BitConverter.ToSingle(data, 0);
         }
 
         /// <summary>
@@ -79,7 +71,6 @@ namespace multiple_meter
         public float Fun_UshortToFloat_1(ushort data1, ushort data2)
         {
             byte[] data = { 0, 0, 0, 0 };
-            float temp_float;
             byte[] temp = BitConverter.GetBytes(data1);
             byte[] temp1= BitConverter.GetBytes(data2);
 
@@ -90,9 +81,7 @@ namespace multiple_meter
             data[2] = temp1[1];
             data[3] = temp1[0];
 
-            temp_float = BitConverter.ToSingle(data, 0);
-
-            return temp_float;
+            return BitConverter.ToSingle(data, 0);
         }
 
         /// <summary>
@@ -102,7 +91,6 @@ namespace multiple_meter
         public float Fun_UshortToFloat_Reversal_1(ushort data1, ushort data2)
         {
             byte[] data = { 0, 0, 0, 0 };
-            float temp_float;
             byte[] temp = BitConverter.GetBytes(data2);
             byte[] temp1 = BitConverter.GetBytes(data1);
 
@@ -112,9 +100,7 @@ namespace multiple_meter
             data[2] = temp1[1];
             data[3] = temp1[0];
 
-            temp_float = BitConverter.ToSingle(data, 0);
-
-            return temp_float;
+            return BitConverter.ToSingle(data, 0);
         }
 
         /// <summary>
@@ -172,8 +158,7 @@ namespace multiple_meter
         /// <returns></returns>
         public byte[] Fun_FloatToByte(float data)                          //单精度浮点转换为4个Byte
         {
-            byte[] temp = BitConverter.GetBytes(data);
-            return temp;
+            return BitConverter.GetBytes(data);
         }
         
 
@@ -188,9 +173,7 @@ namespace multiple_meter
             // bytes back as UInt32 restores the unsigned value.
             byte[] mybyte =BitConverter.GetBytes( (data<<16)+data1);
             
-            UInt32 myfloat = BitConverter.ToUInt32(mybyte,0);
-
-            return myfloat;
+            return BitConverter.ToUInt32(mybyte,0);
         }
     }
 }

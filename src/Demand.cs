@@ -147,7 +147,6 @@ namespace multiple_meter
             // Windows) this is the 32-bit pattern (data << 16) | data1. Example: data 0x4048 and
             // data1 0x0000 give 0x40480000 = 3.125, and data 0x3F80 with data1 0x0000 gives 1.0.
             byte[] Databytes = new byte[4];
-            float Datafloat;
             byte[] dd = BitConverter.GetBytes(data);
             byte[] dd1 = BitConverter.GetBytes(data1);
             Databytes[0] = dd1[0];
@@ -156,8 +155,7 @@ namespace multiple_meter
             Databytes[3] = dd[1];
             // Every bit pattern is accepted. Some patterns give NaN or infinity, and those reach
             // the grid as their ToString text.
-            Datafloat = BitConverter.ToSingle(Databytes, 0);
-            return Datafloat;
+            return BitConverter.ToSingle(Databytes, 0);
         }
 
 
@@ -178,7 +176,7 @@ namespace multiple_meter
             string str5;
             string str6;
 
-            ushort[] buffer2 = new ushort[70];//存放读数据缓冲区
+            ushort[] buffer2;//存放读数据缓冲区
             int m = 0;
 
             buffer2 = _Thread_auto.buffer_read_Demand_0;

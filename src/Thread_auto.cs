@@ -702,9 +702,7 @@ namespace multiple_meter
 
         public string AMC16Z_DETT_mb_readdo(byte deviceAddr)
         {
-            string nh;
-            nh = mb.ReadDo(deviceAddr);
-            return nh;
+            return mb.ReadDo(deviceAddr);
         }
         #endregion
 

@@ -1104,8 +1104,7 @@ namespace multiple_meter
                     if (DateTime.Now > time)
                     {
                         SpStatus = "数据写入超时";
-                        string str1 = "fail";
-                        return str1;
+                        return "fail";
                     }
                 }
                 Isreceived = false;
@@ -1119,18 +1118,15 @@ namespace multiple_meter
             if (CheckCRC(datareceived))                                         //校验正确
             {
                 SpStatus = "写入成功";
-                string relay;
                 // The relay state is the big-endian word at reply bytes 3 and 4, returned as a
                 // decimal string: 0x00,0x05 gives "5". Failures return the literal "fail", so
                 // callers must compare against it before parsing.
-                relay = (Convert.ToUInt16(datareceived[3]) << 8 | Convert.ToUInt16(datareceived[4])).ToString();
-                return relay;
+                return (Convert.ToUInt16(datareceived[3]) << 8 | Convert.ToUInt16(datareceived[4])).ToString();
             }
             else
             {
                 SpStatus = "写入失败";
-                string str = "fail";
-                return str;
+                return "fail";
             }
         }
         /// <summary>

@@ -356,11 +356,10 @@ namespace multiple_meter
                             case 114: start_addr = 0x2000; rec_num = 12; break;
                             default: break;
                         }
-                        UInt16[] buffer_read = new UInt16[rec_num];
                         // If the reply was too short, buffer_read is empty, the copy below throws,
                         // the catch swallows it and num is not advanced, so the same group is read
                         // again on the next pass.
-                        buffer_read = TcpReceive(start_addr, rec_num);
+                        UInt16[] buffer_read = TcpReceive(start_addr, rec_num);
                         switch (num)
                         {
                             case 0:
