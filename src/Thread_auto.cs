@@ -4898,16 +4898,9 @@ namespace multiple_meter
                             System.Threading.Thread.Sleep(10);
                             mb.Read(deviceAddr, registerAddr3, (ushort)(Rtemp1.Length), ref Rtemp1);
                             Rtemp[18] = Rtemp1[0];
-                            if (!SignStartRead)
-                            {
-                                // A page chosen before the first round ends reads its channels
-                                // again from 0, so a channel may already be there.
-                                _AMC_FAK48[dataindex] = Rtemp;
-                            }
-                            else
-                            {
-                                _AMC_FAK48[dataindex] = Rtemp;
-                            }
+                            // A page chosen before the first round ends reads its channels
+                            // again from 0, so a channel may already be there.
+                            _AMC_FAK48[dataindex] = Rtemp;
 
                             dataindex++;
                             n++;
